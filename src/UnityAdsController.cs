@@ -48,6 +48,7 @@ public class UnityAdsController : MonoBehaviour {
         if (Advertisement.IsReady())
         {
             Advertisement.Show();
+            StartCoroutine(WaitForAd());
         }
     }
 
@@ -59,6 +60,7 @@ public class UnityAdsController : MonoBehaviour {
         if (Advertisement.IsReady("rewardedVideo"))
         {
             Advertisement.Show("rewardedVideo", options);
+            StartCoroutine(WaitForAd());
         }
     }
 

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -10,7 +11,7 @@ public class GameTests
         var p = Process.Start(new ProcessStartInfo("dotnet", "Game.dll") { RedirectStandardInput = true, RedirectStandardOutput = true });
         p.StandardInput.WriteLine(string.Join("\n", commands));
         p.StandardInput.Close();
-        return Regex.Split(p.StandardOutput.ReadToEnd(), @"(?<=controllers \d+)\n");
+        return Regex.Split(p.StandardOutput.ReadToEnd().TrimEnd(), @"(?<=controllers \d+)\n");
     }
 
     [Fact]
@@ -31,5 +32,39 @@ public class GameTests
         Assert.Contains("seasons open,locked", s[3]);
         Assert.Contains("seasons open,locked", s[5]);
         Assert.Contains("seasons open,open", s[7]);
+    }
+
+    [Fact]
+    public void OneControllerOutlivesSceneLoads()
+    {
+        Assert.Equal(5, Run("frame", "load", "frame", "load", "frame").Count(printed => printed.Contains("controllers 1")));
+    }
+
+    [Fact]
+    public void AnAdShowsOnRequestWhileNoneShows()
+    {
+        var s = Run("frame", "pref ShowUnity 1", "frame", "pref ShowUnity 1", "frame", "close Finished", "frame", "pref ShowUnity 1", "frame");
+        Assert.Contains("ad showing timeScale 0 | coins 0 ShowUnity 0", s[2]);
+        Assert.Contains("ad showing timeScale 0 | coins 0 ShowUnity 0", s[4]);
+        Assert.Contains("ad none timeScale 0 | coins 0", s[5]);
+        Assert.Contains("ad showing", s[8]);
+    }
+
+    [Fact]
+    public void OnlyAFinishedRewardedVideoPays()
+    {
+        var s = Run("pref TotalCoins 5", "rewarded", "close Finished", "rewarded", "close Skipped", "rewarded", "close Failed");
+        Assert.Contains("Ad Finished. Rewarding player...", s[2]);
+        Assert.Contains("Ad skipped", s[4]);
+        Assert.Contains("never happened", s[6]);
+        Assert.All(new[] { s[2], s[4], s[6] }, printed => Assert.Contains("coins 105", printed));
+    }
+
+    [Fact]
+    public void TimeStandsStillWhileAnAdShows()
+    {
+        var s = Run("pref ShowUnity 1", "frame", "frame", "close Finished", "frame", "rewarded", "frame", "close Skipped", "frame");
+        for (int i = 0; i < 9; i++)
+            Assert.Contains("timeScale " + "100010001"[i], s[i]);
     }
 }
