@@ -24,6 +24,7 @@ static class Program
         new GameObject().AddComponent<Camera>();
         hold = Handle().gameObject.AddComponent<TouchHold>();
         hold.cube = new GameObject();
+        hold.cube.transform.position = new Vector3(0.05f, 0, 0);
         hold.rectReference = Handle();
         season = new GameObject().AddComponent<UnlockingSeason>();
         season.lockedImage = new GameObject();

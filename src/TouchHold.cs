@@ -85,16 +85,15 @@ public class TouchHold : MonoBehaviour, IDragHandler, IPointerDownHandler, IPoin
         {
             relMousePosition = 0;
         }
-        else if(relMousePosition < Screen.width / 2)
+        else
         {
-            relMousePosition = -relMousePosition;
+            relMousePosition -= Screen.width / 2;
         }
 
         Debug.Log(relMousePosition);
 
-        // Pixel values lie far outside ±0.12, so x=300 gives -0.12 and x=800 gives 0.12. Only the
-        // exact centre yields 0.
-        relX = (Mathf.Clamp(relMousePosition, -0.12f, 0.12f));
+        // The screen's edges give ±0.12.
+        relX = (Mathf.Clamp(relMousePosition / (Screen.width / 2) * 0.12f, -0.12f, 0.12f));
 
   
 
@@ -138,7 +137,7 @@ public class TouchHold : MonoBehaviour, IDragHandler, IPointerDownHandler, IPoin
 
 
 
-        cube.transform.localPosition = Vector3.zero;
+        cube.transform.localPosition = originalPositon;
 
     }
 

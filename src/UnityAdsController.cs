@@ -20,6 +20,7 @@ public class UnityAdsController : MonoBehaviour {
         else if (instance != this)
         {
             Destroy(gameObject);
+            return;
         }
 
         DontDestroyOnLoad(gameObject);

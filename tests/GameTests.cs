@@ -17,11 +17,11 @@ public class GameTests
     [Fact]
     public void DragSlidesTheCubeAndSnapsBack()
     {
-        var s = Run("frame", "down 560 310", "drag 200 400", "drag 540 400", "drag 2000 400", "up 2000 400");
-        Assert.Contains("handle 200,400 pivot 0.6,0.55 cube -0.12 |", s[2]);
+        var s = Run("frame", "down 560 310", "drag 270 400", "drag 540 400", "drag 2000 400", "up 2000 400");
+        Assert.Contains("handle 270,400 pivot 0.6,0.55 cube -0.06 |", s[2]);
         Assert.Contains("cube 0 |", s[3]);
         Assert.Contains("cube 0.12 |", s[4]);
-        Assert.Contains("handle 540,300 pivot 0.5,0.5 cube 0 |", s[5]);
+        Assert.Contains("handle 540,300 pivot 0.5,0.5 cube 0.05 |", s[5]);
     }
 
     [Fact]
