@@ -18,7 +18,6 @@ public struct Vector2
 public struct Vector3
 {
     public float x, y, z;
-    public static readonly Vector3 zero;
     public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 }
 
@@ -40,7 +39,7 @@ public static class Debug
 
 public static class Screen
 {
-    public static int width = 1080, height = 1920;
+    public static int width = 1080;
 }
 
 public static class Input
